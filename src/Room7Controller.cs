@@ -69,7 +69,7 @@ public class Room7Controller : LayoutController
             roomGO["BossCatIce"].transform.eulerAngles       = new Vector3(0, 0, -90f);
             roomGO["BossCatObject"].SetActive(true);
         }
-        if (UserData.GetFlag("BossCatJumpEnd") || UserData.GetFlag("BossCatBreakEnd"))
+        if (UserData.GetFlag("BossCatJumpEnd") || UserData.GetFlag("IceCubeBreakEnd"))
         {
             roomGO["BossCatIce"].SetActive(false);
             roomGO["BossCatObject"].SetActive(false);
