@@ -33,7 +33,7 @@ public class IronSource
         IronSourceEvents.onBannerAdLoadedEvent?.Invoke();
     }
 
-    public void displayBanner() { bannerShown = bannerLoaded; }
+    public void displayBanner() { bannerShown = true; }
     public void hideBanner() { bannerShown = false; }
     public void destroyBanner() { bannerLoaded = bannerShown = false; }
 
