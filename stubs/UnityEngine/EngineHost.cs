@@ -76,6 +76,7 @@ namespace UnityEngine
         {
             objects.Clear(); destroys.Clear(); coroutines.Clear(); invokes.Clear(); assets.Clear();
             pendingScene = null; activeScene = ""; Time.time = 0;
+            Application.systemLanguage = Application.DeviceLanguage();
             PlayerPrefs.values.Clear();
             Application.openedURLs.Clear();
             UnityEngine.Analytics.Analytics.events.Clear();
@@ -152,7 +153,7 @@ namespace UnityEngine
             Debug.Log("OpenURL: " + url);
         }
 
-        static SystemLanguage DeviceLanguage()
+        internal static SystemLanguage DeviceLanguage()
         {
             var culture = System.Globalization.CultureInfo.CurrentUICulture;
             string english = culture.IsNeutralCulture || culture.Parent.Name == "" ? culture.EnglishName : culture.Parent.EnglishName;
