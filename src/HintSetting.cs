@@ -6,10 +6,6 @@ using UnityEngine;
 /// </summary>
 public class HintSetting : MonoBehaviour {
     private static Dictionary<int, HintSettingBase> hintSetting;
-    /// <summary>
-    /// This table is left empty, so on non-Japanese devices every lookup below throws
-    /// KeyNotFoundException.
-    /// </summary>
     private static Dictionary<int, HintSettingBase> hintSetting_Overseas;
 
     static HintSetting() {
@@ -101,9 +97,97 @@ public class HintSetting : MonoBehaviour {
             hintMoreDetail = "左の台座に「ハートの水晶」、中央の台座に「一角獣の氷像」、右の台座に「金色の縄」を使いましょう"
         });
 
+        // ヒント説明用データ（海外用）
+        Dictionary<int, HintSettingBase> hsOverseas = new Dictionary<int, HintSettingBase>();
+        hsOverseas.Add(1, new HintSettingBase(){
+            hintTitle = "Before the cat statue pedestal puzzle",
+            hintDetail = "The cat statue's pedestal has one hollow. Fit something into it. First, look around the room with the big door",
+            hintMoreDetail = "Press the red button with the crystal mark on the right of the door and a hexagonal groove appears. Use the gold frame you got from the snowman to get the crystal shard"
+        });
+        hsOverseas.Add(2, new HintSettingBase(){
+            hintTitle = "The cat statue pedestal puzzle",
+            hintDetail = "There is a panel of 16 squares. Have you seen a similar shape somewhere?",
+            hintMoreDetail = "The patterns on the bodies of the three snowmen are the answer. The answer is below. Press only the ■ squares\n\n■ □ ■ □\n□ ■ □ ■\n□ □ ■ ■\n■ □ ■ □"
+        });
+        hsOverseas.Add(3, new HintSettingBase(){
+            hintTitle = "The round hollow in the mirror stand",
+            hintDetail = "Two items are used here",
+            hintMoreDetail = "First use the \"ornament\" from the top of the tree, then the \"handle\" you got by solving the cat statue puzzle"
+        });
+        hsOverseas.Add(4, new HintSettingBase(){
+            hintTitle = "The wall door that won't open",
+            hintDetail = "It is too cold to open, so put something on your hands",
+            hintMoreDetail = "There is a hand ornament on the three-tier shelf. Tap it to get the \"gloves\""
+        });
+        hsOverseas.Add(5, new HintSettingBase(){
+            hintTitle = "How to get the item in the vase",
+            hintDetail = "You can't reach it, so put something in to float it up",
+            hintMoreDetail = "The vase has a hole, so plug it with the \"cork\" on the snowman's head. Then use the watering can"
+        });
+        hsOverseas.Add(6, new HintSettingBase(){
+            hintTitle = "The 4-square panel puzzle inside the door",
+            hintDetail = "The background is split diagonally in two. Two codes are needed to solve this puzzle",
+            hintMoreDetail = "In the first room with the door, turn up the top right of the carpet using the \"gloves\". In the cat statue room, turn up the bottom left of the wallpaper. Put the numbers on top of each other to get \"5839\": that is the answer"
+        });
+        hsOverseas.Add(7, new HintSettingBase(){
+            hintTitle = "Where to get and use the screwdriver",
+            hintDetail = "Solve the 4-square panel puzzle inside the door and use the \"star-shaped glass\" on the star hollow, and a ladder comes down from the ceiling. Now you can reach high places",
+            hintMoreDetail = "The screwdriver is in the planter up high. Turn up the tapestry on the left of the first big door"
+        });
+        hsOverseas.Add(8, new HintSettingBase(){
+            hintTitle = "The crystal puzzle",
+            hintDetail = "Use the \"screwdriver\" to break the crystals behind the tapestry. The hint for the puzzle is written in a book somewhere",
+            hintMoreDetail = "Break all of the \"red\" and \"blue\" crystals and nothing else."
+        });
+        hsOverseas.Add(9, new HintSettingBase(){
+            hintTitle = "How to remove the bolt on the shelf",
+            hintDetail = "The shelf in the room with the vase has a board held by a hexagonal bolt. The item to remove it is in the room with the big ice that won't move",
+            hintMoreDetail = "Look at the left side of the fish tank: there is a \"wooden board\" with a wrench on it"
+        });
+        hsOverseas.Add(10, new HintSettingBase(){
+            hintTitle = "The 4-color board puzzle on the shelf",
+            hintDetail = "Look at the shapes and the order of the boards",
+            hintMoreDetail = "Match them to the colors of the frame of the painting above the vase. The answer is \"top left: blue\", \"bottom left: yellow\", \"top right: green\", \"bottom right: pink\"."
+        });
+        hsOverseas.Add(11, new HintSettingBase(){
+            hintTitle = "The shelf door under the fish tank",
+            hintDetail = "Something like a card key would open the door",
+            hintMoreDetail = "When you solve the 4-color board puzzle, the playing card turns into a \"card\". Use it"
+        });
+        hsOverseas.Add(12, new HintSettingBase(){
+            hintTitle = "The frozen cat",
+            hintDetail = "It is frozen, so warm it up",
+            hintMoreDetail = "Use the \"burner\" item"
+        });
+        hsOverseas.Add(13, new HintSettingBase(){
+            hintTitle = "The pillar puzzle",
+            hintDetail = "The puzzle is on the pillar in the room with the three pedestals. To solve it, save the mouse buried in the snow and get the scroll. Look at the scroll's pattern",
+            hintMoreDetail = "The scroll points to the shelf in the room with the vase. The input pad is laid out like a calculator. Make it show \"7136\" and tap the red button"
+        });
+        hsOverseas.Add(14, new HintSettingBase(){
+            hintTitle = "The ice horse statue won't go on the pedestal",
+            hintDetail = "Get the \"ice horse statue\" from the shelf in the room where the frozen cat was. It can't be placed on the pedestal as it is. A part seems to be missing",
+            hintMoreDetail = "The horn is missing. An \"icicle\" lies on the floor to the right of the shelf where the ice horse statue was. Combine the two items"
+        });
+        hsOverseas.Add(15, new HintSettingBase(){
+            hintTitle = "The iron rod from the pedestal",
+            hintDetail = "There is an \"iron rod\" on the right side of the right pedestal, so get it. Look at its shape",
+            hintMoreDetail = "Inside the wall door in the room where the ladder was is \"the panel of a puzzle already solved\". It has a diamond-shaped bolt, so remove it"
+        });
+        hsOverseas.Add(16, new HintSettingBase(){
+            hintTitle = "The knob under the moon",
+            hintDetail = "The cat statue's pedestal has a similar moon mark too.",
+            hintMoreDetail = "On the cat statue's panel, tap only the ■ squares below. A panel falls to the floor; get it and use it on the knob under the moon\n\n■ ■ ■ □\n■  □  □  □\n■  □  □  □\n □  □  □  ■"
+        });
+        hsOverseas.Add(17, new HintSettingBase(){
+            hintTitle = "How to escape",
+            hintDetail = "Place the right items on the three pedestals",
+            hintMoreDetail = "Use the \"heart crystal\" on the left pedestal, the \"ice unicorn statue\" on the center pedestal and the \"golden rope\" on the right pedestal"
+        });
+
         // The table is built once in the static constructor, before the first use of the class.
         hintSetting = hs;
-        hintSetting_Overseas = new Dictionary<int, HintSettingBase>();
+        hintSetting_Overseas = hsOverseas;
     }
 
     /// <summary>

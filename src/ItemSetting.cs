@@ -249,6 +249,226 @@ public class ItemSetting : MonoBehaviour
 
 		//海外用
 		itemSetting_Overseas = new Dictionary<int, ItemSettingBase>();
+		itemSetting_Overseas.Add (1, new ItemSettingBase () {
+			itemNumber = 1,
+			itemName = "Gold Frame",
+			itemText = string.Empty,
+			itemImage = "Item_1",
+			itemGetImage = "ItemGet_1",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (2, new ItemSettingBase () {
+			itemNumber = 2,
+			itemName = "Crystal Shard",
+			itemText = string.Empty,
+			itemImage = "Item_2",
+			itemGetImage = "ItemGet_2",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (3, new ItemSettingBase () {
+			itemNumber = 3,
+			itemName = "Handle",
+			itemText = string.Empty,
+			itemImage = "Item_3",
+			itemGetImage = "ItemGet_3",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (4, new ItemSettingBase () {
+			itemNumber = 4,
+			itemName = "Tree Ornament",
+			itemText = string.Empty,
+			itemImage = "Item_4",
+			itemGetImage = "ItemGet_4",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (5, new ItemSettingBase () {
+			itemNumber = 5,
+			itemName = "Gloves",
+			itemText = string.Empty,
+			itemImage = "Item_5",
+			itemGetImage = "ItemGet_5",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (6, new ItemSettingBase () {
+			itemNumber = 6,
+			itemName = "Watering Can with Water",
+			itemText = string.Empty,
+			itemImage = "Item_6",
+			itemGetImage = "ItemGet_6",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (7, new ItemSettingBase () {
+			itemNumber = 7,
+			itemName = "Cork",
+			itemText = string.Empty,
+			itemImage = "Item_7",
+			itemGetImage = "ItemGet_7",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (8, new ItemSettingBase () {
+			itemNumber = 8,
+			itemName = "Star-shaped Glass",
+			itemText = string.Empty,
+			itemImage = "Item_8",
+			itemGetImage = "ItemGet_8",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (9, new ItemSettingBase () {
+			itemNumber = 9,
+			itemName = "Screwdriver",
+			itemText = string.Empty,
+			itemImage = "Item_9",
+			itemGetImage = "ItemGet_9",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (10, new ItemSettingBase () {
+			itemNumber = 10,
+			itemName = "Wooden Board",
+			itemText = string.Empty,
+			itemImage = "Item_10",
+			itemGetImage = "ItemGet_10",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (11, new ItemSettingBase () {
+			itemNumber = 11,
+			itemName = "Card",
+			itemText = string.Empty,
+			itemImage = "Item_11",
+			itemGetImage = "ItemGet_11",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (12, new ItemSettingBase () {
+			itemNumber = 12,
+			itemName = "Burner",
+			itemText = string.Empty,
+			itemImage = "Item_12",
+			itemGetImage = "ItemGet_12",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (13, new ItemSettingBase () {
+			itemNumber = 13,
+			itemName = "Panel",
+			itemText = string.Empty,
+			itemImage = "Item_13",
+			itemGetImage = "ItemGet_13",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (14, new ItemSettingBase () {
+			itemNumber = 14,
+			itemName = "Ice Horse Statue",
+			itemText = string.Empty,
+			itemImage = "Item_14",
+			itemGetImage = "ItemGet_14",
+			face = string.Empty, 
+			isSynthesis = true, 
+			synthesisNumber = 15, 
+			completionNumber = 16,
+		});
+		itemSetting_Overseas.Add (15, new ItemSettingBase () {
+			itemNumber = 15,
+			itemName = "Icicle",
+			itemText = string.Empty,
+			itemImage = "Item_15",
+			itemGetImage = "ItemGet_15",
+			face = string.Empty, 
+			isSynthesis = true, 
+			synthesisNumber = 14, 
+			completionNumber = 16,
+		});
+		itemSetting_Overseas.Add (16, new ItemSettingBase () {
+			itemNumber = 16,
+			itemName = "Ice Unicorn Statue",
+			itemText = string.Empty,
+			itemImage = "Item_16",
+			itemGetImage = "ItemGet_16",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (17, new ItemSettingBase () {
+			itemNumber = 17,
+			itemName = "Scroll",
+			itemText = string.Empty,
+			itemImage = "Item_17",
+			itemGetImage = "ItemGet_17",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (18, new ItemSettingBase () {
+			itemNumber = 18,
+			itemName = "Iron Rod",
+			itemText = string.Empty,
+			itemImage = "Item_18",
+			itemGetImage = "ItemGet_18",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (19, new ItemSettingBase () {
+			itemNumber = 19,
+			itemName = "Golden Rope",
+			itemText = string.Empty,
+			itemImage = "Item_19",
+			itemGetImage = "ItemGet_19",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
+		itemSetting_Overseas.Add (20, new ItemSettingBase () {
+			itemNumber = 20,
+			itemName = "Heart Crystal",
+			itemText = string.Empty,
+			itemImage = "Item_20",
+			itemGetImage = "ItemGet_20",
+			face = string.Empty, 
+			isSynthesis = false, 
+			synthesisNumber = -1, 
+			completionNumber = -1,
+		});
 	}
 
 	/// <summary>

@@ -93,6 +93,60 @@ public class TapTextSetting : MonoBehaviour
 		tapTextSetting_Overseas.Add ("QuestClear", new TapTextSettingBase () {roomNumber = 0, text = "Correct!", iconImage = string.Empty, se = "answer", continuation = false,});
 		tapTextSetting_Overseas.Add ("QuestFailure", new TapTextSettingBase () {roomNumber = 0, text = "Miss!!", iconImage = string.Empty, se = "hazure", continuation = false,});
 
+		tapTextSetting_Overseas.Add ("OnClickDoorText", new TapTextSettingBase () {roomNumber = 1, text = "The snow outside is in the way. It won't open", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemPiece", new TapTextSettingBase () {roomNumber = 1, text = "Got the crystal shard", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("UseItemGloveBefore", new TapTextSettingBase () {roomNumber = 1, text = "Too cold to touch", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("NonSelectedDriver", new TapTextSettingBase () {roomNumber = 1, text = "It looks like crystal", iconImage = string.Empty, se = string.Empty, continuation = false,});
+
+		tapTextSetting_Overseas.Add ("GetItemHandle", new TapTextSettingBase () {roomNumber = 2, text = "Got the handle", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemOrnament", new TapTextSettingBase () {roomNumber = 2, text = "Got the tree ornament", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemPanel", new TapTextSettingBase () {roomNumber = 2, text = "Got the panel", iconImage = string.Empty, se = "item_get", continuation = false,});
+
+		tapTextSetting_Overseas.Add ("GetItemFrame", new TapTextSettingBase () {roomNumber = 3, text = "Got the gold frame", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemCork", new TapTextSettingBase () {roomNumber = 3, text = "Got the cork", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("OnClickHandle", new TapTextSettingBase () {roomNumber = 3, text = "The mirror began to shine", iconImage = string.Empty, se = "flash", continuation = false,});
+
+		tapTextSetting_Overseas.Add ("GetItemGlove", new TapTextSettingBase () {roomNumber = 4, text = "Got the gloves", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("ChangeCard", new TapTextSettingBase () {roomNumber = 4, text = "The playing card!", iconImage = string.Empty, se = "flash", continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemCard", new TapTextSettingBase () {roomNumber = 4, text = "Got the card", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("UseItemJogBefore", new TapTextSettingBase () {roomNumber = 4, text = "I can't reach it", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("UseItemCorkBeforeUseJog", new TapTextSettingBase () {roomNumber = 4, text = "The water spilled out", iconImage = string.Empty, se = "sink", continuation = false,});
+		tapTextSetting_Overseas.Add ("UseItemJog2nd", new TapTextSettingBase () {roomNumber = 4, text = "The water will spill out unless the hole is plugged", iconImage = string.Empty, se = "sink", continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemStar", new TapTextSettingBase () {roomNumber = 4, text = "Got the star-shaped glass", iconImage = string.Empty, se = "item_get", continuation = false,});
+
+		tapTextSetting_Overseas.Add ("UseItemGlove_DoorBefore", new TapTextSettingBase () {roomNumber = 5, text = "Too cold to touch", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemJug", new TapTextSettingBase () {roomNumber = 5, text = "Got the watering can with water", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("UseItemStar", new TapTextSettingBase () {roomNumber = 5, text = "The ladder!", iconImage = string.Empty, se = "jail", continuation = false,});
+		tapTextSetting_Overseas.Add ("UseItemPanelBefore", new TapTextSettingBase () {roomNumber = 5, text = "Something is sticking out", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("UseItemPanel", new TapTextSettingBase () {roomNumber = 5, text = "It fits perfectly!", iconImage = string.Empty, se = "mono_in", continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemRope", new TapTextSettingBase () {roomNumber = 5, text = "Got the golden rope!", iconImage = string.Empty, se = "special", continuation = false,});
+		tapTextSetting_Overseas.Add ("LadderDownBefore", new TapTextSettingBase () {roomNumber = 5, text = "I can't reach it", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemDriver", new TapTextSettingBase () {roomNumber = 5, text = "Got the screwdriver", iconImage = string.Empty, se = "item_get", continuation = false,});
+
+		tapTextSetting_Overseas.Add ("GetItemWrench", new TapTextSettingBase () {roomNumber = 6, text = "Got the wooden board", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("UseItemCardBefore", new TapTextSettingBase () {roomNumber = 6, text = "Is it locked? It won't open", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemBurner", new TapTextSettingBase () {roomNumber = 6, text = "Got the burner", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("OnClickIceCube", new TapTextSettingBase () {roomNumber = 6, text = "It doesn't look like it will move", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("UseBurnerIceCube", new TapTextSettingBase () {roomNumber = 6, text = "It won't melt at all", iconImage = string.Empty, se = string.Empty, continuation = false,});
+
+		tapTextSetting_Overseas.Add ("OnClickSnowCrystalBefore", new TapTextSettingBase () {roomNumber = 7, text = "Is it locked? It won't open", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("UseItemBurnerBefore", new TapTextSettingBase () {roomNumber = 7, text = "It's frozen solid!", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemUnicorn", new TapTextSettingBase () {roomNumber = 7, text = "Got the ice horse statue", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemIcicle", new TapTextSettingBase () {roomNumber = 7, text = "Got the icicle", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("SynthesisUnicorn", new TapTextSettingBase () {roomNumber = 7, text = "Got the ice unicorn statue!", iconImage = string.Empty, se = "special", continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemScroll", new TapTextSettingBase () {roomNumber = 8, text = "Received the scroll", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemKey", new TapTextSettingBase () {roomNumber = 8, text = "Got the iron rod", iconImage = string.Empty, se = "item_get", continuation = false,});
+		tapTextSetting_Overseas.Add ("OnClickPutBefore", new TapTextSettingBase () {roomNumber = 8, text = "Is something meant to be placed here?", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("SynthesisUnicornBefore", new TapTextSettingBase () {roomNumber = 8, text = "Something seems to be missing", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("PutThreeItem", new TapTextSettingBase () {roomNumber = 8, text = "Everything was wrapped in light...", iconImage = string.Empty, se = "special", continuation = false,});
+		tapTextSetting_Overseas.Add ("GetItemHeart", new TapTextSettingBase () {roomNumber = 8, text = "Got the heart crystal!", iconImage = string.Empty, se = "special", continuation = false,});
+
+		tapTextSetting_Overseas.Add ("OnClickWhiteCatR1", new TapTextSettingBase () {roomNumber = 1, text = "We'll manage somehow, meow", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("OnClickWhiteCatR4", new TapTextSettingBase () {roomNumber = 4, text = "I-It's cold, meow~", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("OnClickWhiteCatR6", new TapTextSettingBase () {roomNumber = 6, text = "No way we can move ice that big, meow~", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("OnClickWhiteCatR6After", new TapTextSettingBase () {roomNumber = 6, text = "Saved, meow~", iconImage = string.Empty, se = string.Empty, continuation = false,});
+		tapTextSetting_Overseas.Add ("OnClickWhiteCatR8", new TapTextSettingBase () {roomNumber = 8, text = "Wh-what do we do, meow...", iconImage = string.Empty, se = string.Empty, continuation = false,});
+
 	}
 
 	/// <summary>
