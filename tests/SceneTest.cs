@@ -137,9 +137,4 @@ public abstract class SceneTest
     {
         target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, null);
     }
-
-    protected static void Select(int itemNumber)
-    {
-        UserData.selectedItem = itemNumber;
-    }
 }

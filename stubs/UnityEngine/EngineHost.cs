@@ -21,7 +21,6 @@ namespace UnityEngine
         public static void Frame(float deltaTime = 1f / 60f)
         {
             frameCount++;
-            Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             // Behaviours added during Start start in the same frame, before any Update.
             for (List<MonoBehaviour> fresh; (fresh = Behaviours().Where(b => !b.started && b.live).ToList()).Count > 0;)
@@ -102,7 +101,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1;
-        public static float deltaTime;
         public static float time;
     }
 

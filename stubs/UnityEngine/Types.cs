@@ -12,7 +12,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public override string ToString() { return $"({x}, {y}, {z})"; }
     }
 
     public struct Color
@@ -53,7 +52,6 @@ namespace UnityEngine.UI
     public class Image : Component
     {
         public Sprite sprite;
-        public Color color = new Color(1, 1, 1, 1);
         public void SetNativeSize() { }
     }
 }
@@ -72,7 +70,7 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.EventSystems
 {
-    public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick }
+    public enum EventTriggerType { PointerDown, PointerUp, PointerClick }
 
     public class BaseEventData { }
 
