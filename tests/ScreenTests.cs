@@ -1,6 +1,7 @@
 using System.Linq;
 using TMPro;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -130,6 +131,40 @@ public class ScreenTests : SceneTest
         // The closed video starts the game music again, and the earlier fade no longer stops it.
         Assert.True(Sources()[0].isPlaying);
         Assert.Equal(1f, Sources()[0].volume);
+    }
+
+    // A button as a scene holds it: ButtonAction with its inspector values, woken when the object is shown.
+    static EventTrigger ActionButton(int actionType)
+    {
+        GameObject go = Make("-Button" + actionType);
+        go.transform.localScale = new Vector3(100, 100, 1);
+        ButtonAction action = go.AddComponent<ButtonAction>();
+        action.actionType = actionType;
+        action.scale = 100;
+        go.SetActive(true);
+        return go.GetComponent<EventTrigger>();
+    }
+
+    [Fact]
+    public void ButtonActionShrinksOrSwapsTheSpriteWhilePressed()
+    {
+        Sprite[] sprites = new[] { "DetailPillarQuest_ButtonPush", "DetailPillarQuest_Button" }.Select(n => new Sprite { name = n }).ToArray();
+        EngineHost.Register("Images/Detail4_Texture", sprites);
+        GameScene();
+
+        EventTrigger scaled = ActionButton(0);
+        scaled.OnPointerDown(null);
+        EngineHost.Frames(20);
+        Assert.Equal(new Vector3(90, 90, 1), scaled.transform.localScale);
+        scaled.OnPointerUp(null);
+        EngineHost.Frames(20);
+        Assert.Equal(new Vector3(100, 100, 1), scaled.transform.localScale);
+
+        EventTrigger swapped = ActionButton(1);
+        swapped.OnPointerDown(null);
+        Assert.Same(sprites[0], swapped.GetComponent<SpriteRenderer>().sprite);
+        swapped.OnPointerUp(null);
+        Assert.Same(sprites[1], swapped.GetComponent<SpriteRenderer>().sprite);
     }
 
     static ShowMovieController Popup_ShowMovie() { return GameObject.Find("Popup_ShowMovie(Clone)").GetComponent<ShowMovieController>(); }
