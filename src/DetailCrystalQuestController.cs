@@ -133,6 +133,11 @@ public class DetailCrystalQuestController : LayoutController
             roomGO["SnowCrystal"].SetActive(true);
             roomGO["SnowCrystal"].GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
         }
+
+        // 正解済みなら割った結晶を表示
+        if (UserData.GetFlag("R1CrystalQuestClear"))
+            for (int i = 1; i <= answer.Length - 1; i++)
+                if (correctAnswer[i]) ChangeCrystal(i);
     }
 
     /// <summary>

@@ -71,6 +71,8 @@ public class DetailPillarQuestController : LayoutController
         // After the puzzle is cleared, any digit press closes the view instead of entering a
         // digit.
         if (UserData.GetFlag("R8PillarQuestClear")) { gameManager.HideDetail(); return; }
+        // Panels 1 to 6 are full: further digits are not entered.
+        if (clickCount == answer.Length - 1) return;
         Sound.PlaySE("pyoko");
         clickCount++;
         answer[clickCount] = panelNumber;

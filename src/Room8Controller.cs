@@ -156,7 +156,7 @@ public class Room8Controller : LayoutController
         // Counts placements up to 3. The third shows a message instead of the sound effect.
         if (UserData.GetInt("itemUseCount") == 3)
             return;
-        itemUseCount++;
+        itemUseCount = UserData.GetInt("itemUseCount") + 1;
         UserData.SetInt("itemUseCount", itemUseCount);
         if (UserData.GetInt("itemUseCount") == 3)
             gameManager.ShowTapText("PutThreeItem");

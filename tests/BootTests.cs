@@ -53,6 +53,14 @@ public class BootTests : SceneTest
         IronSourceEvents.onBannerAdClickedEvent();
         Assert.Equal(1, UserData.GetInt("PausedCount"));
         Assert.True(IronSource.Agent.bannerLoaded);
+
+        // A VideoScript made anew after the first is destroyed leaves one handler: a click takes one.
+        Object.Destroy(GameObject.Find("VideoScript"));
+        EngineHost.Frame();
+        new GameObject("VideoScript").AddComponent<VideoScript>();
+        EngineHost.Frame();
+        IronSourceEvents.onBannerAdClickedEvent();
+        Assert.Equal(0, UserData.GetInt("PausedCount"));
     }
 
     [Fact]

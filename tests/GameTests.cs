@@ -361,6 +361,10 @@ public class GameTests : SceneTest
         Shown("Panel1");
         Tap("Button11");
         Assert.Null(GameObject.Find("Panel1"));
+        // A seventh digit finds the six panels full and is not entered.
+        for (int i = 0; i < 7; i++) Tap("Button2");
+        Shown("Panel6");
+        Tap("Button10");
         foreach (int i in new[] { 7, 1, 3, 6, 11 }) Tap("Button" + i);
         Assert.True(UserData.GetFlag("R8PillarQuestClear"));
 

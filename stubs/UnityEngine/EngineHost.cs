@@ -93,6 +93,7 @@ namespace UnityEngine
             if (go.destroyed) return;
             go.destroyed = true;
             go.Refresh();
+            foreach (MonoBehaviour mb in go.GetComponentsInChildren<MonoBehaviour>(true)) if (mb.awoken) mb.Send("OnDestroy");
             foreach (Transform t in go.GetComponentsInChildren<Transform>(true)) { t.gameObject.destroyed = true; objects.Remove(t.gameObject); }
             go.transform.parent?.children.Remove(go.transform);
         }
